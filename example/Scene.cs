@@ -22,6 +22,7 @@ public static class Scene
         GameObject camera = new GameObject("Main Camera");
         camera.transform.position = new Vector3(0, 1, -10);
         Camera = camera.AddComponent<CameraScript>();
+        camera.AddComponent<CameraScript.Example>();
         for (int i = 1; i <= 10; i++)
         {
             typeof(CameraScript).GetField("Button" + i).SetValue(Camera, Add<Button>("Button" + i));

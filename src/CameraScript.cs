@@ -424,7 +424,7 @@ public class CameraScript : MonoBehaviour
     }
 
     //Hopefully makes the game run a little better
-    public class Example
+    public class Example : MonoBehaviour
     {
         void Start()
         {
