@@ -98,10 +98,13 @@ public static class Scene
     public static string View()
     {
         Vector3 position = Camera.transform.position;
-        string shown = Camera.Section + " card " + Engine.objects.Find(o => o.name.StartsWith(Camera.Section) && o.transform.position.x == position.x)?.name;
-        if (Camera.Section == "Number")
+        string shown = "lines";
+        if (Camera.Section != "Number")
         {
-            shown = "lines";
+            shown = Camera.Section + " card " + Engine.objects.Find(o => o.name.StartsWith(Camera.Section) && o.transform.position.x == position.x)?.name;
+        }
+        else
+        {
             for (int n = 1; n <= 6; n++)
             {
                 shown += " " + n + (GameObject.Find("Number" + n).transform.GetComponent<TextMesh>().color == Color.white ? " white" : " black");

@@ -30,7 +30,7 @@ namespace UnityEngine
         {
             Input.key = key;
             Input.mouseDown = mouseDown;
-            Input.mouseHeld = mouseHeld || mouseDown;
+            Input.mouseHeld = mouseHeld;
             List<MonoBehaviour> behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
             foreach (MonoBehaviour behaviour in behaviours)
             {
