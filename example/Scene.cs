@@ -45,8 +45,10 @@ public static class Scene
         }
         for (int n = 1; n <= 6; n++)
         {
-            Add<Guidlines>("Number" + n).transform.position = new Vector3(2310, 2.28f - 0.72f * (n - 1), 0);
-            GameObject.Find("Number" + n).AddComponent<TextMesh>();
+            GameObject line = new GameObject("Number" + n);
+            line.transform.position = new Vector3(2310, 2.28f - 0.72f * (n - 1), 0);
+            line.AddComponent<TextMesh>();
+            line.AddComponent<Guidlines>();
         }
         Add<Table>("Table").mainCamera = camera.transform;
         Engine.Frame(null, false, false);
