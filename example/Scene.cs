@@ -28,10 +28,10 @@ public static class Scene
             typeof(CameraScript).GetField("Button" + i).SetValue(Camera, Add<Button>("Button" + i));
         }
         Camera.slider1 = Slider("slider1", 1, 60, 60);
-        Camera.slider2 = Slider("slider2", 1, 60, 1);
+        Camera.slider2 = Slider("slider2", 0, 60, 0);
         Camera.slider3 = Slider("slider3", 1, 3, 1);
         Camera.randomizeHigh = 60;
-        Camera.randomizeLow = 1;
+        Camera.randomizeLow = 0;
         Camera.text1 = Add<Text>("text1");
         Camera.text2 = Add<Text>("text2");
         Camera.text3 = Add<Text>("text3");

@@ -323,14 +323,11 @@ public class CameraScript : MonoBehaviour
         // "Element12".
         for (temp2 = 0; temp2 < 100; temp2++)
         {
-            // Random.Range with float arguments can return the upper bound, and the cast
-            // truncates. So this picks an index from randomizeLow+1 to randomizeHigh, which only
-            // rarely includes randomizeHigh+1. Each swap exchanges whole positions, so every card
-            // stays in some slot that was already taken.
-            replace1 = GameObject.Find(Section + (int)Random.Range(randomizeLow+1, randomizeHigh+1)); //Finds two random gameobjects (cards) from the section
-            // The lower bound here is randomizeLow, not randomizeLow+1, so index randomizeLow
-            // itself can be picked.
-            replace2 = GameObject.Find(Section + (int)Random.Range(randomizeLow, randomizeHigh+1));
+            // Random.Range with int arguments leaves out the upper bound, so each pick is an index
+            // from randomizeLow+1 to randomizeHigh. Each swap exchanges whole positions, so every
+            // card stays in some slot that was already taken.
+            replace1 = GameObject.Find(Section + Random.Range((int)randomizeLow+1, (int)randomizeHigh+1)); //Finds two random gameobjects (cards) from the section
+            replace2 = GameObject.Find(Section + Random.Range((int)randomizeLow+1, (int)randomizeHigh+1));
             temp = replace1.transform.position;//Stores a card's x and y coordinates
             replace1.transform.position = replace2.transform.position;//Sets the coordinates of one to the other
             replace2.transform.position = temp;//Sets the second to be the stored values

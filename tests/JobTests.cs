@@ -141,9 +141,13 @@ public class JobTests
         Scene.Run("r");
         Scene.Run("click 10");
         Vector3[] after = Enumerable.Range(1, 60).Select(n => At("Element" + n)).ToArray();
-        Assert.Equal(before.Take(4).Concat(before.Skip(40)), after.Take(4).Concat(after.Skip(40)));
-        Assert.NotEqual(before[4..40], after[4..40]);
-        Assert.Equal(before[4..40].OrderBy(p => p.x), after[4..40].OrderBy(p => p.x));
+        Assert.Equal(before.Take(5).Concat(before.Skip(40)), after.Take(5).Concat(after.Skip(40)));
+        Assert.NotEqual(before[5..40], after[5..40]);
+        Assert.Equal(before[5..40].OrderBy(p => p.x), after[5..40].OrderBy(p => p.x));
+
+        // With slider 2 at zero, every pick is still one of the section's cards.
+        Play("n", "r");
+        Assert.Equal(Enumerable.Range(0, 7).Select(i => 2205f + 15 * i), Enumerable.Range(1, 7).Select(n => At("StrongAcid" + n).x).OrderBy(x => x));
     }
 
     [Fact]

@@ -81,10 +81,10 @@ namespace UnityEngine
     {
         private static readonly System.Random generator = new System.Random();
 
-        // Either bound can come back, as the float cast may round up to max.
-        public static float Range(float min, float max)
+        // max is left out; a range given the wrong way round gives a number between the two all the same.
+        public static int Range(int min, int max)
         {
-            return (float)(min + generator.NextDouble() * (max - min));
+            return min + (int)(generator.NextDouble() * (max - min));
         }
     }
 
