@@ -132,7 +132,7 @@ public class CameraScript : MonoBehaviour
             {
                 // A card is 15 units wide, so a section's first card sits exactly at its start x.
                 // Stepping left from there is blocked, which keeps the camera inside the section.
-                if (transform.position.x != Section2X && transform.position.x != Section3X && transform.position.x != Section4X && transform.position.x != Section5X && transform.position.x != Section6X && transform.position.x != 0)
+                if (transform.position.x != Section2X && transform.position.x != Section3X && transform.position.x != Section4X && transform.position.x != Section5X && transform.position.x != Section6X && transform.position.x != Section1X)
                 {
                     // The y comes from row, not the current y, so a sideways step also returns the
                     // camera to the chosen row. For example, row 3 gives 1 + 10*2 = 21.
@@ -143,7 +143,7 @@ public class CameraScript : MonoBehaviour
             }
 
             //moves the camera right a card (x+15)
-            if ((Input.GetKeyDown("right") || Input.GetKeyDown("d")) && (!(transform.position.x == Section2X-15) && !(transform.position.x == Section3X-15) && !(transform.position.x == Section4X-15) && !(transform.position.x == Section5X-15) && !(transform.position.x == Section6X-15) && !(transform.position.x == 2295)))
+            if ((Input.GetKeyDown("right") || Input.GetKeyDown("d")) && (!(transform.position.x == Section2X-15) && !(transform.position.x == Section3X-15) && !(transform.position.x == Section4X-15) && !(transform.position.x == Section5X-15) && !(transform.position.x == Section6X-15) && !(transform.position.x == Section7X-15)))
             {
                 transform.position = new Vector3(transform.position.x + 15, 1 + (10 * (row - 1)), -10);
                 cardNumber++;
