@@ -13,9 +13,9 @@ public class CameraScript : MonoBehaviour
     /// <summary>
     /// Scratch fields shared by Randomize and Reset; they hold no state between calls.
     /// </summary>
-    private Vector3 temp;
-    private int temp2;
-    private float temp3;
+    private Vector3 storedPosition;
+    private int counter;
+    private float coordinate;
 
     //These are the variables you create/create referances to, immediently under this comment
     public string Section;
@@ -321,16 +321,16 @@ public class CameraScript : MonoBehaviour
     {
         // Runs 100 random swaps. Cards are found by name, section name plus index, such as
         // "Element12".
-        for (temp2 = 0; temp2 < 100; temp2++)
+        for (counter = 0; counter < 100; counter++)
         {
             // Random.Range with int arguments leaves out the upper bound, so each pick is an index
             // from randomizeLow+1 to randomizeHigh. Each swap exchanges whole positions, so every
             // card stays in some slot that was already taken.
             replace1 = GameObject.Find(Section + Random.Range((int)randomizeLow+1, (int)randomizeHigh+1)); //Finds two random gameobjects (cards) from the section
             replace2 = GameObject.Find(Section + Random.Range((int)randomizeLow+1, (int)randomizeHigh+1));
-            temp = replace1.transform.position;//Stores a card's x and y coordinates
+            storedPosition = replace1.transform.position;//Stores a card's x and y coordinates
             replace1.transform.position = replace2.transform.position;//Sets the coordinates of one to the other
-            replace2.transform.position = temp;//Sets the second to be the stored values
+            replace2.transform.position = storedPosition;//Sets the second to be the stored values
                                                //(This wasnt the easiest way to do it it allows the user to change the order the cards are placed in)
         }
     }
@@ -340,47 +340,47 @@ public class CameraScript : MonoBehaviour
     {
         // Card names run from 1 to slider1.maxValue, which the section buttons set to the
         // section's card count.
-        for (temp2 = 1; temp2 <= slider1.maxValue; temp2++) //Runs until it finishes or until the slider's value is reached
+        for (counter = 1; counter <= slider1.maxValue; counter++) //Runs until it finishes or until the slider's value is reached
         {
-            replace1 = GameObject.Find(Section + (temp2)); //finds the cards in order to the set maximum
+            replace1 = GameObject.Find(Section + (counter)); //finds the cards in order to the set maximum
             if (Section == "Element")
             {
                 // Card n goes back to start x + 15*(n-1) and keeps its y. For example, Monoatomic
                 // card 3 goes to 900 + 30 = 930.
-                temp3 = Section1X + 15*(temp2-1);
-                replace1.transform.position = new Vector2(temp3, replace1.transform.position.y);
+                coordinate = Section1X + 15*(counter-1);
+                replace1.transform.position = new Vector2(coordinate, replace1.transform.position.y);
             }
             if (Section == "Monoatomic")
             {
-                temp3 = Section2X + 15*(temp2-1);
-                replace1.transform.position = new Vector2(temp3, replace1.transform.position.y);
+                coordinate = Section2X + 15*(counter-1);
+                replace1.transform.position = new Vector2(coordinate, replace1.transform.position.y);
             }
             if (Section == "Monatomic")
             {
-                temp3 = Section3X + 15*(temp2-1);
-                replace1.transform.position = new Vector2(temp3, replace1.transform.position.y);
+                coordinate = Section3X + 15*(counter-1);
+                replace1.transform.position = new Vector2(coordinate, replace1.transform.position.y);
             }
             if (Section == "VariableCharge")
             {
-                temp3 = Section4X + 15*(temp2-1);
-                replace1.transform.position = new Vector2(temp3, replace1.transform.position.y);
+                coordinate = Section4X + 15*(counter-1);
+                replace1.transform.position = new Vector2(coordinate, replace1.transform.position.y);
             }
             if (Section == "Polyatomic")
             {
-                temp3 = Section5X + 15*(temp2-1);
-                replace1.transform.position = new Vector2(temp3, replace1.transform.position.y);
+                coordinate = Section5X + 15*(counter-1);
+                replace1.transform.position = new Vector2(coordinate, replace1.transform.position.y);
             }
             if (Section == "StrongAcid")
             {
-                temp3 = Section6X + 15*(temp2-1);
-                replace1.transform.position = new Vector2(temp3, replace1.transform.position.y);
+                coordinate = Section6X + 15*(counter-1);
+                replace1.transform.position = new Vector2(coordinate, replace1.transform.position.y);
             }
             if (Section == "Number")
             {
                 // Number cards are stacked on y instead of x, 0.72 apart starting from 2.28. For
                 // example, card 3 goes to 2.28 - 1.44 = 0.84.
-                temp3 = 2.28f - 0.72f * (temp2-1);
-                replace1.transform.position = new Vector2(replace1.transform.position.x, temp3);
+                coordinate = 2.28f - 0.72f * (counter-1);
+                replace1.transform.position = new Vector2(replace1.transform.position.x, coordinate);
             }
 
         }
